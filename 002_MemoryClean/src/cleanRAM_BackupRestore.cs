@@ -464,7 +464,7 @@ namespace MemoryClean
             //
             // menuItem2
             //
-            this.menuItem2.Text = MemoryClean.Texts.txtClose;
+            this.menuItem2.Text = cleanRAM.Texts.txtClose;
             this.menuItem2.Click += new System.EventHandler(this.menuItem2_Click);
             //
             // label2
@@ -495,7 +495,7 @@ namespace MemoryClean
             this.label3.Location = new System.Drawing.Point(146, 6);
             this.label3.Name = "label3";
             this.label3.Size = new System.Drawing.Size(90, 35);
-            this.label3.Text = MemoryClean.Texts.txtBackupRestoreSettings;
+            this.label3.Text = cleanRAM.Texts.txtBackupRestoreSettings;
             this.label3.TextAlign = System.Drawing.ContentAlignment.TopCenter;
             //
             // panel1
@@ -537,7 +537,7 @@ namespace MemoryClean
             this.buttonBackup.Name = "buttonBackup";
             this.buttonBackup.Size = new System.Drawing.Size(195, 60);
             this.buttonBackup.TabIndex = 61;
-            this.buttonBackup.Text = MemoryClean.Texts.txtBackup;
+            this.buttonBackup.Text = cleanRAM.Texts.txtBackup;
             this.buttonBackup.Click += new System.EventHandler(this.buttonBackup_Click);
             //
             // buttonRestore
@@ -549,7 +549,7 @@ namespace MemoryClean
             this.buttonRestore.Name = "buttonRestore";
             this.buttonRestore.Size = new System.Drawing.Size(195, 60);
             this.buttonRestore.TabIndex = 62;
-            this.buttonRestore.Text = MemoryClean.Texts.txtRestore;
+            this.buttonRestore.Text = cleanRAM.Texts.txtRestore;
             this.buttonRestore.Click += new System.EventHandler(this.buttonRestore_Click);
             //
             // openFileDialog
@@ -572,7 +572,7 @@ namespace MemoryClean
             this.Menu = this.mainMenu1;
             this.MinimizeBox = false;
             this.Name = "cleanRAM_BackupRestore";
-            this.Text = MemoryClean.Texts.txtBackupRestoreSettings;
+            this.Text = cleanRAM.Texts.txtBackupRestoreSettings;
             this.panel1.ResumeLayout(false);
             this.ResumeLayout(false);
         }

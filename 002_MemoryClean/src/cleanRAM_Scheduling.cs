@@ -3,6 +3,7 @@ namespace MemoryClean
     using System;
     using System.Windows.Forms;
     using Microsoft.Win32;
+    using cleanRAM;
 
     /// <summary>
     /// Settings form for scheduled cleaning. Each control's handler writes its choice to the
@@ -105,7 +106,9 @@ namespace MemoryClean
 
         /// <summary>
         /// Handlers are wired here, so every later change of Checked, SelectedIndex or Value,
-        /// including those made in Refresh, runs them and writes the registry. The menu items are
+        /// including those made in Refresh, runs them and writes the registry. The check boxes use
+        /// CheckedChanged, which Mono raises for changes made in code too; it skips
+        /// CheckStateChanged for those. The menu items are
         /// wired crosswise: menuItem2 runs menuItem1_Click and menuItem1 runs menuItem2_Click. The
         /// item order in comboBox_TimeMode must match the "0" to "4" mapping in GetSchedulingTime.
         /// </summary>
@@ -205,7 +208,7 @@ namespace MemoryClean
             this.checkBox_schedulingEnabled.Size = new System.Drawing.Size(141, 20);
             this.checkBox_schedulingEnabled.TabIndex = 31;
             this.checkBox_schedulingEnabled.Text = Texts.txtEnabled;
-            this.checkBox_schedulingEnabled.CheckStateChanged += new System.EventHandler(this.checkBox_CheckStateChanged);
+            this.checkBox_schedulingEnabled.CheckedChanged += new System.EventHandler(this.checkBox_CheckStateChanged);
 
             // checkBox_daySunday
             this.checkBox_daySunday.ForeColor = System.Drawing.Color.White;
@@ -214,7 +217,7 @@ namespace MemoryClean
             this.checkBox_daySunday.Size = new System.Drawing.Size(95, 20);
             this.checkBox_daySunday.TabIndex = 36;
             this.checkBox_daySunday.Text = Texts.txtSunday;
-            this.checkBox_daySunday.CheckStateChanged += new System.EventHandler(this.checkBox_daySunday_CheckStateChanged);
+            this.checkBox_daySunday.CheckedChanged += new System.EventHandler(this.checkBox_daySunday_CheckStateChanged);
 
             // checkBox_dayMonday
             this.checkBox_dayMonday.ForeColor = System.Drawing.Color.White;
@@ -223,7 +226,7 @@ namespace MemoryClean
             this.checkBox_dayMonday.Size = new System.Drawing.Size(95, 20);
             this.checkBox_dayMonday.TabIndex = 37;
             this.checkBox_dayMonday.Text = Texts.txtMonday;
-            this.checkBox_dayMonday.CheckStateChanged += new System.EventHandler(this.checkBox_dayMonday_CheckStateChanged);
+            this.checkBox_dayMonday.CheckedChanged += new System.EventHandler(this.checkBox_dayMonday_CheckStateChanged);
 
             // checkBox_dayTuesday
             this.checkBox_dayTuesday.ForeColor = System.Drawing.Color.White;
@@ -232,7 +235,7 @@ namespace MemoryClean
             this.checkBox_dayTuesday.Size = new System.Drawing.Size(95, 20);
             this.checkBox_dayTuesday.TabIndex = 38;
             this.checkBox_dayTuesday.Text = Texts.txtTuesday;
-            this.checkBox_dayTuesday.CheckStateChanged += new System.EventHandler(this.checkBox__dayTuesday_CheckStateChanged);
+            this.checkBox_dayTuesday.CheckedChanged += new System.EventHandler(this.checkBox__dayTuesday_CheckStateChanged);
 
             // checkBox_dayWednesday
             this.checkBox_dayWednesday.ForeColor = System.Drawing.Color.White;
@@ -241,7 +244,7 @@ namespace MemoryClean
             this.checkBox_dayWednesday.Size = new System.Drawing.Size(95, 20);
             this.checkBox_dayWednesday.TabIndex = 39;
             this.checkBox_dayWednesday.Text = Texts.txtWednesday;
-            this.checkBox_dayWednesday.CheckStateChanged += new System.EventHandler(this.checkBox_dayWednesday_CheckStateChanged);
+            this.checkBox_dayWednesday.CheckedChanged += new System.EventHandler(this.checkBox_dayWednesday_CheckStateChanged);
 
             // checkBox_dayThursday
             this.checkBox_dayThursday.ForeColor = System.Drawing.Color.White;
@@ -250,7 +253,7 @@ namespace MemoryClean
             this.checkBox_dayThursday.Size = new System.Drawing.Size(95, 20);
             this.checkBox_dayThursday.TabIndex = 40;
             this.checkBox_dayThursday.Text = Texts.txtThursday;
-            this.checkBox_dayThursday.CheckStateChanged += new System.EventHandler(this.checkBox_dayThursday_CheckStateChanged);
+            this.checkBox_dayThursday.CheckedChanged += new System.EventHandler(this.checkBox_dayThursday_CheckStateChanged);
 
             // checkBox_dayFriday
             this.checkBox_dayFriday.ForeColor = System.Drawing.Color.White;
@@ -259,7 +262,7 @@ namespace MemoryClean
             this.checkBox_dayFriday.Size = new System.Drawing.Size(95, 20);
             this.checkBox_dayFriday.TabIndex = 41;
             this.checkBox_dayFriday.Text = Texts.txtFriday;
-            this.checkBox_dayFriday.CheckStateChanged += new System.EventHandler(this.checkBox_dayFriday_CheckStateChanged);
+            this.checkBox_dayFriday.CheckedChanged += new System.EventHandler(this.checkBox_dayFriday_CheckStateChanged);
 
             // checkBox_daySaturday
             this.checkBox_daySaturday.ForeColor = System.Drawing.Color.White;
@@ -268,7 +271,7 @@ namespace MemoryClean
             this.checkBox_daySaturday.Size = new System.Drawing.Size(95, 20);
             this.checkBox_daySaturday.TabIndex = 42;
             this.checkBox_daySaturday.Text = Texts.txtSaturday;
-            this.checkBox_daySaturday.CheckStateChanged += new System.EventHandler(this.checkBoxSaturday_CheckStateChanged);
+            this.checkBox_daySaturday.CheckedChanged += new System.EventHandler(this.checkBoxSaturday_CheckStateChanged);
 
             // comboBox_TimeMode
             this.comboBox_TimeMode.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(50)))), ((int)(((byte)(50)))), ((int)(((byte)(50)))));
@@ -301,7 +304,7 @@ namespace MemoryClean
             this.checkBox_everyDay.Size = new System.Drawing.Size(95, 20);
             this.checkBox_everyDay.TabIndex = 50;
             this.checkBox_everyDay.Text = Texts.txtEveryDay;
-            this.checkBox_everyDay.CheckStateChanged += new System.EventHandler(this.checkBox_everyDay_CheckStateChanged);
+            this.checkBox_everyDay.CheckedChanged += new System.EventHandler(this.checkBox_everyDay_CheckStateChanged);
 
             // txtTime
             this.txtTime.ForeColor = System.Drawing.Color.White;

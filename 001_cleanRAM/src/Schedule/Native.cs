@@ -4,7 +4,6 @@ using System.Runtime.InteropServices;
 using System.Net.Security;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
-using Microsoft.WindowsMobile.Status;
 using Microsoft.Win32;
 using Microsoft.Win32.SafeHandles;
 namespace Schedule{

@@ -19,7 +19,7 @@ namespace Schedule
 
         private void RunAppAtTime()
         {
-            string strAssemblyDirPath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
+            string strAssemblyDirPath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
             string strAssemblyFilePath = strAssemblyDirPath + "\\" + "midaNex_Scheduler.exe";
 
             // ToFileTime gives a UTC file time. FileTimeToLocalFileTime shifts it back to local

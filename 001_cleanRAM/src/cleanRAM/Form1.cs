@@ -26,7 +26,7 @@ namespace cleanRAM
         /// fresh clock reading.
         /// </summary>
         private static DateTime startTime = DateTime.Now;
-        private static string currentDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+        private static string currentDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
         private static string fileNameString = "midaNex.exe";
         private static string fileName = currentDir + @"\" + fileNameString;
         public static string level = Form1.getRegValue("level", "1");

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.Win32;
+using PInvokeLibrary;
 
 namespace cleanRAM
 {
