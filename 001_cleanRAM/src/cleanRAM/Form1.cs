@@ -58,7 +58,7 @@ namespace cleanRAM
         /// means raising this value, and the level 4 sum that reuses it changes with it.
         /// </summary>
         private int level1ProgressBarMax = 19;
-        private int level2ProgressBarMax = 21;
+        private int level2ProgressBarMax = 22;
         private int level3ProgressBarMax = 29;
         private int resetProgressBarMax = 2;
 
