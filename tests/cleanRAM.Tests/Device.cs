@@ -113,13 +113,16 @@ namespace cleanRAM.Tests
             info.UseShellExecute = false;
             info.RedirectStandardInput = true;
             info.RedirectStandardError = true;
+            info.RedirectStandardOutput = true;
             info.EnvironmentVariables["HOME"] = Home;
             info.EnvironmentVariables["COREDLL_LOG"] = Log;
             info.EnvironmentVariables["MONO_IOMAP"] = "all";
             info.EnvironmentVariables["PATH"] = DevicePrograms + ":" + Environment.GetEnvironmentVariable("PATH");
             Process process = Process.Start(info);
             process.ErrorDataReceived += (sender, e) => { lock (output) output.AppendLine(e.Data); };
+            process.OutputDataReceived += (sender, e) => { lock (output) output.AppendLine(e.Data); };
             process.BeginErrorReadLine();
+            process.BeginOutputReadLine();
             return process;
         }
 
@@ -193,6 +196,7 @@ namespace cleanRAM.Tests
 
         public static void Type(string text)
         {
+            Thread.Sleep(1000);
             XDoTool("type --delay 20 \"" + text + "\"");
         }
 
