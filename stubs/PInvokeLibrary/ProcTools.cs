@@ -52,7 +52,8 @@ namespace PInvokeLibrary
             }
             catch (Exception)
             {
-                return process.ProcessName;
+                // The process has ended meanwhile.
+                return string.Empty;
             }
         }
 

@@ -43,7 +43,7 @@ namespace cleanRAM.Tests
                 Assert.Equal("SetSystemPowerState 0x10000 0x1000", device.LogLines()[0]);
                 Device.Click(result, 110, 105);
                 Assert.True(Device.Exited(run, 20));
-                Assert.Equal(0, run.ExitCode);
+                Assert.True(run.ExitCode == 0, device.Output);
             }
         }
 
@@ -58,7 +58,7 @@ namespace cleanRAM.Tests
                     device.StartDeviceProgram(name);
                 var run = device.Run("midaNex.exe");
                 Assert.True(Device.Exited(run, 60), device.Output);
-                Assert.Equal(0, run.ExitCode);
+                Assert.True(run.ExitCode == 0, device.Output);
                 AssertEnded(device, names);
                 AssertRunning(device, "cprog.exe");
             }
@@ -75,7 +75,7 @@ namespace cleanRAM.Tests
                     device.StartDeviceProgram(name);
                 var run = device.Run("midaNex.exe");
                 Assert.True(Device.Exited(run, 90), device.Output);
-                Assert.Equal(0, run.ExitCode);
+                Assert.True(run.ExitCode == 0, device.Output);
                 AssertEnded(device, names);
                 AssertRunning(device, "fexplore.exe");
             }
@@ -95,7 +95,7 @@ namespace cleanRAM.Tests
                 device.StartDeviceProgram("Camera.exe");
                 var run = device.Run("midaNex.exe");
                 Assert.True(Device.Exited(run, 60), device.Output);
-                Assert.Equal(0, run.ExitCode);
+                Assert.True(run.ExitCode == 0, device.Output);
                 AssertEnded(device, Level1);
                 Assert.NotEmpty(device.Running("Solitaire.exe"));
                 Assert.DoesNotContain(solitaire, device.Running("Solitaire.exe"));
@@ -184,7 +184,7 @@ namespace cleanRAM.Tests
                 device.StartDeviceProgram("manila.exe");
                 var run = device.Run("midaNex.exe", "-scheduler");
                 Assert.True(Device.Exited(run, 60), device.Output);
-                Assert.Equal(0, run.ExitCode);
+                Assert.True(run.ExitCode == 0, device.Output);
                 AssertEnded(device, "manila.exe");
                 Assert.Null(Device.Window("Result", 1));
             }
