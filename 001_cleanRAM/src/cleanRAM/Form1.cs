@@ -1592,9 +1592,9 @@ namespace cleanRAM
                     exitCode = 1;
                 }
                 // saveRAM is unsigned, so when used memory grew between the two readings the
-                // subtraction wraps to a value near 4294967295. This upper bound sends that case
-                // to the no-change text with exit code 2.
-                if (saveRAM < 0 || saveRAM > 4294967290)
+                // subtraction wraps to a value above the memory used before. This upper bound
+                // sends that case to the no-change text with exit code 2.
+                if (saveRAM < 0 || saveRAM > firstUintCurrentRAM)
                 {
                     yourSaveMemory = Texts.txtNoChange;
                     exitCode = 2;
