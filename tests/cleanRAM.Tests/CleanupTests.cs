@@ -237,6 +237,7 @@ namespace cleanRAM.Tests
                 device.Set(settings);
                 var run = device.Run("midaNex.exe");
                 Assert.True(Device.Exited(run, 30), device.Output);
+                Assert.True(run.ExitCode == 0, run.ExitCode + device.Output + string.Join("\n", device.LogLines()));
                 return NextRun(device);
             }
         }
