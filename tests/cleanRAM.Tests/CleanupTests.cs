@@ -47,37 +47,22 @@ namespace cleanRAM.Tests
             }
         }
 
-        [Fact]
-        public void Level2AlsoEndsTheShellAndRunsToItsEnd()
+        [Theory]
+        [InlineData("2", "notes.exe manila.exe manil2.exe fexplore.exe", "cprog.exe")]
+        [InlineData("3", "notes.exe AudioManager_eng.exe cprog.exe PhoneAgent.exe manila.exe manil2.exe", "fexplore.exe")]
+        public void Levels2And3EndTheirProgramsAndRunToTheirEnd(string level, string ended, string spared)
         {
             using (Device device = new Device())
             {
-                device.Set("level", "2", "statusNotification", "0");
-                string[] names = { "notes.exe", "manila.exe", "manil2.exe", "fexplore.exe" };
-                foreach (string name in names.Concat(new[] { "cprog.exe" }))
-                    device.StartDeviceProgram(name);
-                var run = device.Run("midaNex.exe");
-                Assert.True(Device.Exited(run, 60), device.Output);
-                Assert.True(run.ExitCode == 0, device.Output);
-                AssertEnded(device, names);
-                AssertRunning(device, "cprog.exe");
-            }
-        }
-
-        [Fact]
-        public void Level3EndsTheServices()
-        {
-            using (Device device = new Device())
-            {
-                device.Set("level", "3", "statusNotification", "0");
-                string[] names = { "notes.exe", "AudioManager_eng.exe", "cprog.exe", "PhoneAgent.exe", "manila.exe", "manil2.exe" };
-                foreach (string name in names.Concat(new[] { "fexplore.exe" }))
+                device.Set("level", level, "statusNotification", "0");
+                string[] names = ended.Split(' ');
+                foreach (string name in names.Concat(new[] { spared }))
                     device.StartDeviceProgram(name);
                 var run = device.Run("midaNex.exe");
                 Assert.True(Device.Exited(run, 90), device.Output);
                 Assert.True(run.ExitCode == 0, device.Output);
                 AssertEnded(device, names);
-                AssertRunning(device, "fexplore.exe");
+                AssertRunning(device, spared);
             }
         }
 
