@@ -238,13 +238,14 @@ namespace cleanRAM.Tests
             DateTime now = DateTime.Now;
             // Every day, every 3 hours.
             AssertNear(now.AddHours(3), ScheduledRun("schedulingEveryDay", "1", "schedulingTimeMode", "1", "schedulingCustomTime", "10:00:00"));
-            // Every day at a custom time: today while it is ahead, else tomorrow.
-            int hour = (now.Hour + 1) % 24;
+            // Every day at a custom time: today while it is ahead, else tomorrow (two hours on, so no hour passes during the run).
+            int hour = (now.Hour + 2) % 24;
             DateTime custom = now.Date.AddHours(hour);
             if (custom < now)
                 custom = custom.AddDays(1);
             Assert.Equal(custom, ScheduledRun("schedulingEveryDay", "1", "schedulingTimeMode", "4", "schedulingCustomTime", hour + ":00:00"));
             // The nearest chosen weekday, one hour on.
+            now = DateTime.Now;
             string inTwoDays = now.AddDays(2).DayOfWeek.ToString(), inFiveDays = now.AddDays(5).DayOfWeek.ToString();
             AssertNear(now.AddDays(2).AddHours(1), ScheduledRun("schedulingEveryDay", "0", "schedulingTimeMode", "0", "schedulingCustomTime", "10:00:00",
                 "schedulingDay" + inFiveDays, "1", "schedulingDay" + inTwoDays, "1"));
