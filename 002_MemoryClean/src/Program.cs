@@ -16,6 +16,10 @@ namespace MemoryClean
             // Runs before any form is created, because forms copy Texts values while they are
             // constructed.
             Languages.UpdateLanguageTextValues();
+            // An error that a window throws from a handler is shown to the user, and the program
+            // goes on.
+            Application.ThreadException += (sender, e) =>
+                MessageBox.Show(e.Exception.Message, Texts.txtERROR);
             Application.Run(new cleanRAM_Main());
         }
     }

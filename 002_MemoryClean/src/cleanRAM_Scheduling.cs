@@ -863,12 +863,11 @@ namespace MemoryClean
                         int mnow = timenow.Minute;
                         int hnow = timenow.Hour;
                         var timenotpassed = false;
-                        // Under the name as it stands, this is true when the current hour and the
-                        // current minute are each at or past those of the custom time. Hour and
-                        // minute are compared separately, not as one time of day.
+                        // Under the name as it stands, this is true once the custom time of day is
+                        // reached: a later hour, or the same hour at or past the custom minute.
                         if (hnow >= hour)
                         {
-                            if (mnow >= minute)
+                            if (hnow > hour || mnow >= minute)
                             {
                                 timenotpassed = true;
                             }

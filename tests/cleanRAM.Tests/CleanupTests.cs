@@ -214,9 +214,9 @@ namespace cleanRAM.Tests
             return DateTime.ParseExact(parts[2] + " " + parts[3], "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
         }
 
-        private static DateTime ScheduledRun(params string[] settings)
+        private static DateTime ScheduledRun(Device device, params string[] settings)
         {
-            using (Device device = new Device())
+            using (device)
             {
                 device.Set("schedulingEnabled", "1", "statusNotification", "0");
                 device.Set(settings);
@@ -237,17 +237,22 @@ namespace cleanRAM.Tests
         {
             DateTime now = DateTime.Now;
             // Every day, every 3 hours.
-            AssertNear(now.AddHours(3), ScheduledRun("schedulingEveryDay", "1", "schedulingTimeMode", "1", "schedulingCustomTime", "10:00:00"));
+            AssertNear(now.AddHours(3), ScheduledRun(new Device(), "schedulingEveryDay", "1", "schedulingTimeMode", "1", "schedulingCustomTime", "10:00:00"));
             // Every day at a custom time: today while it is ahead, else tomorrow (two hours on, so no hour passes during the run).
             int hour = (now.Hour + 2) % 24;
             DateTime custom = now.Date.AddHours(hour);
             if (custom < now)
                 custom = custom.AddDays(1);
-            Assert.Equal(custom, ScheduledRun("schedulingEveryDay", "1", "schedulingTimeMode", "4", "schedulingCustomTime", hour + ":00:00"));
+            Assert.Equal(custom, ScheduledRun(new Device(), "schedulingEveryDay", "1", "schedulingTimeMode", "4", "schedulingCustomTime", hour + ":00:00"));
+            // At 12:10 a custom 11:40 has passed, though its minute is later: tomorrow.
+            Device device = new Device();
+            DateTime clock = device.SetClock(12, 10);
+            Assert.Equal(clock.Date.AddDays(1).AddHours(11).AddMinutes(40),
+                ScheduledRun(device, "schedulingEveryDay", "1", "schedulingTimeMode", "4", "schedulingCustomTime", "11:40:00"));
             // The nearest chosen weekday, one hour on.
             now = DateTime.Now;
             string inTwoDays = now.AddDays(2).DayOfWeek.ToString(), inFiveDays = now.AddDays(5).DayOfWeek.ToString();
-            AssertNear(now.AddDays(2).AddHours(1), ScheduledRun("schedulingEveryDay", "0", "schedulingTimeMode", "0", "schedulingCustomTime", "10:00:00",
+            AssertNear(now.AddDays(2).AddHours(1), ScheduledRun(new Device(), "schedulingEveryDay", "0", "schedulingTimeMode", "0", "schedulingCustomTime", "10:00:00",
                 "schedulingDay" + inFiveDays, "1", "schedulingDay" + inTwoDays, "1"));
         }
 

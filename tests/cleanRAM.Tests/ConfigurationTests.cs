@@ -77,6 +77,16 @@ namespace cleanRAM.Tests
                 Assert.True(Device.Until(() => device.LogLines().Length > 1, 10));
                 Assert.StartsWith((DateTime.Now.Year + 10) + "-", device.LogLines().Last().Split(' ')[2]);
             }
+            // At 12:10 a custom 11:40 has passed, though its minute is later: tomorrow.
+            using (Device device = new Device())
+            {
+                DateTime clock = device.SetClock(12, 10);
+                device.Set("schedulingEnabled", "1", "schedulingEveryDay", "1", "schedulingTimeMode", "4", "schedulingCustomTime", "11:40:00");
+                var run = device.Run("MemoryClean.exe");
+                Device.Click(Open("Scheduler", 100), 76, 10);
+                Assert.True(Device.Until(() => device.LogLines().Length > 0, 10));
+                Assert.Equal(clock.Date.AddDays(1).ToString("yyyy-MM-dd") + " 11:40:00", string.Join(" ", device.LogLines().Last().Split(' ').Skip(2)));
+            }
         }
 
         [Fact]
@@ -139,11 +149,14 @@ namespace cleanRAM.Tests
                 Assert.NotNull(Device.Window("Open"));
                 Device.Type(file);
                 Device.Key("Return");
-                // Mono prints the unhandled error and closes the windows.
-                Assert.True(Device.Until(() => device.Output.Contains("Unable to read INI file! Code: #74"), 20));
-                Assert.Null(Device.Window("cleanRAM", 5));
-                // The lines before it are restored.
+                // The error is shown; the lines before it are restored.
+                Assert.NotNull(Device.Window("ERROR!"));
                 Assert.Equal("5", device.WaitFor("level", "5"));
+                Device.Key("Return");
+                Assert.False(Device.Exited(run, 2));
+                Device.Click(Device.Window("Backup/Restore Settings"), 20, 10);
+                Device.Click(Device.Window("cleanRAM"), 10, 28);
+                Assert.True(Device.Exited(run, 10), device.Output);
             }
         }
     }

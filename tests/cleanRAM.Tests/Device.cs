@@ -104,6 +104,23 @@ namespace cleanRAM.Tests
             return Start("mono", Path.Combine(Bin, program) + " " + args);
         }
 
+        private string timeZone;
+
+        /// <summary>
+        /// Sets the clock of the programs started from now on to about this time of day, through
+        /// a time zone of their own (TZ, read by Mono and by the coredll stand-in); returns their time.
+        /// </summary>
+        public DateTime SetClock(int hour, int minute)
+        {
+            DateTime utc = DateTime.UtcNow;
+            int offset = ((int)(new TimeSpan(hour, minute, 0) - utc.TimeOfDay).TotalMinutes % 1440 + 1440 + 720) % 1440 - 720;
+            string zone = Path.Combine(Root, "zone");
+            File.WriteAllText(zone, "Zone XYZ " + (offset < 0 ? "-" : "") + Math.Abs(offset) / 60 + ":" + Math.Abs(offset) % 60 + " - XYZ\n");
+            Process.Start("/usr/sbin/zic", "-d " + Root + " " + zone).WaitForExit();
+            timeZone = Path.Combine(Root, "XYZ");
+            return utc.AddMinutes(offset);
+        }
+
         private readonly StringBuilder output = new StringBuilder();
         public string Output { get { lock (output) return output.ToString(); } }
 
@@ -117,6 +134,8 @@ namespace cleanRAM.Tests
             info.EnvironmentVariables["HOME"] = Home;
             info.EnvironmentVariables["COREDLL_LOG"] = Log;
             info.EnvironmentVariables["MONO_IOMAP"] = "all";
+            if (timeZone != null)
+                info.EnvironmentVariables["TZ"] = timeZone;
             info.EnvironmentVariables["PATH"] = DevicePrograms + ":" + Environment.GetEnvironmentVariable("PATH");
             Process process = Process.Start(info);
             process.ErrorDataReceived += (sender, e) => { lock (output) output.AppendLine(e.Data); };

@@ -373,11 +373,11 @@ namespace cleanRAM
                             int CurrentMinute = DateAndTimeNow.Minute;
                             int CurrentHour = DateAndTimeNow.Hour;
                             bool next = false;
-                            // next is set only when both the current hour and the current minute
-                            // are at or past the custom ones, each compared separately.
+                            // next is set once the custom time of day is reached: a later hour, or
+                            // the same hour at or past the custom minute.
                             if (CurrentHour >= CustomHour)
                             {
-                                if (CurrentMinute >= CustomMinute)
+                                if (CurrentHour > CustomHour || CurrentMinute >= CustomMinute)
                                 {
                                     next = true;
                                 }
