@@ -206,7 +206,7 @@ namespace cleanRAM.Tests
             }
         }
 
-        private static DateTime NextRun(Device device)
+        internal static DateTime NextRun(Device device)
         {
             string line = device.LogLines().Last(l => l.StartsWith("CeRunAppAtTime "));
             string[] parts = line.Split(' ');

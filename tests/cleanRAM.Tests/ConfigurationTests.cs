@@ -67,9 +67,7 @@ namespace cleanRAM.Tests
                 DateTime opened = DateTime.Now;
                 Device.Click(scheduler, 76, 10);
                 Assert.True(Device.Until(() => device.LogLines().Length > 0, 10));
-                string[] line = device.LogLines().Last().Split(' ');
-                Assert.Equal(new[] { "CeRunAppAtTime", Path.Combine(device.Bin, "midaNex_Scheduler.exe") }, line.Take(2));
-                Assert.InRange(DateTime.Parse(line[2] + " " + line[3]), opened.AddHours(3).AddSeconds(-30), opened.AddHours(3).AddSeconds(30));
+                Assert.InRange(CleanupTests.NextRun(device), opened.AddHours(3).AddSeconds(-30), opened.AddHours(3).AddSeconds(30));
                 // Off moves the next run ten years ahead.
                 scheduler = Open("Scheduler", 100);
                 Device.Click(scheduler, 12, 73);
@@ -85,7 +83,7 @@ namespace cleanRAM.Tests
                 var run = device.Run("MemoryClean.exe");
                 Device.Click(Open("Scheduler", 100), 76, 10);
                 Assert.True(Device.Until(() => device.LogLines().Length > 0, 10));
-                Assert.Equal(clock.Date.AddDays(1).ToString("yyyy-MM-dd") + " 11:40:00", string.Join(" ", device.LogLines().Last().Split(' ').Skip(2)));
+                Assert.Equal(clock.Date.AddDays(1).AddHours(11).AddMinutes(40), CleanupTests.NextRun(device));
             }
         }
 
