@@ -244,11 +244,16 @@ namespace cleanRAM.Tests
             if (custom < now)
                 custom = custom.AddDays(1);
             Assert.Equal(custom, ScheduledRun(new Device(), "schedulingEveryDay", "1", "schedulingTimeMode", "4", "schedulingCustomTime", hour + ":00:00"));
-            // At 12:10 a custom 11:40 has passed, though its minute is later: tomorrow.
-            Device device = new Device();
-            DateTime clock = device.SetClock(12, 10);
-            Assert.Equal(clock.Date.AddDays(1).AddHours(11).AddMinutes(40),
-                ScheduledRun(device, "schedulingEveryDay", "1", "schedulingTimeMode", "4", "schedulingCustomTime", "11:40:00"));
+            // At 12:10 a custom 11:40 has passed, though its minute is later: every day, tomorrow;
+            // on chosen days (today and two days on), the one two days on.
+            foreach (bool everyDay in new[] { true, false })
+            {
+                Device device = new Device();
+                DateTime clock = device.SetClock(12, 10);
+                Assert.Equal(clock.Date.AddDays(everyDay ? 1 : 2).AddHours(11).AddMinutes(40),
+                    ScheduledRun(device, "schedulingEveryDay", everyDay ? "1" : "0", "schedulingTimeMode", "4", "schedulingCustomTime", "11:40:00",
+                        "schedulingDay" + clock.DayOfWeek, "1", "schedulingDay" + clock.AddDays(2).DayOfWeek, "1"));
+            }
             // The nearest chosen weekday, one hour on.
             now = DateTime.Now;
             string inTwoDays = now.AddDays(2).DayOfWeek.ToString(), inFiveDays = now.AddDays(5).DayOfWeek.ToString();

@@ -30,15 +30,18 @@ namespace Schedule
 
             try
             {
-                Native.FileTimeToLocalFileTime(ref ftTime, ref k);
+                if (Native.FileTimeToLocalFileTime(ref ftTime, ref k) == 0)
+                    throw new Exception();
 
                 SystemTime t = new SystemTime(); ;
 
-                Native.FileTimeToSystemTime(ref k, ref t);
+                if (Native.FileTimeToSystemTime(ref k, ref t) == 0)
+                    throw new Exception();
 
-                // All three native calls share one try block, so any failure surfaces as the
-                // single code #65 exception.
-                Native.CeRunAppAtTime(strAssemblyFilePath, ref t);
+                // All three native calls share one try block, so any failure, a zero return
+                // included, surfaces as the single code #65 exception.
+                if (Native.CeRunAppAtTime(strAssemblyFilePath, ref t) == 0)
+                    throw new Exception();
             }
             catch (Exception ex)
             { throw new Exception("Unable to run " + strAssemblyFilePath + " file. Code: #65"); }

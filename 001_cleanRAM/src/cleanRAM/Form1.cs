@@ -208,7 +208,8 @@ namespace cleanRAM
         }
 
         /// <summary>
-        /// Returns the days from today until selectedDay, from 0 (today) to 6. Example: Friday
+        /// Returns the days from today until selectedDay, from 0 (today) to 6, or 7 for today in
+        /// custom-time mode once today's time is reached. Example: Friday
         /// asked on a Tuesday gives 3. A name that matches no weekday leaves 99, which every real
         /// day beats in the comparisons of Startscheduling. Names are compared against
         /// DayOfWeek.ToString, so they must be the English enum names.
@@ -338,6 +339,17 @@ namespace cleanRAM
                 if (currentDay == "Saturday")
                     TotalDayCount = 0;
             }
+            // In custom-time mode today's run is a week on once its time of day is reached: a
+            // later hour, or the same hour at or past the custom minute.
+            if (TotalDayCount == 0 && schedulingTimeMode == "4")
+            {
+                DateTime CustomDateAndTime = Convert.ToDateTime(schedulingCustomTime);
+                DateTime DateAndTimeNow = DateTime.Now;
+                if (DateAndTimeNow.Hour > CustomDateAndTime.Hour || DateAndTimeNow.Hour == CustomDateAndTime.Hour && DateAndTimeNow.Minute >= CustomDateAndTime.Minute)
+                {
+                    TotalDayCount = 7;
+                }
+            }
             return TotalDayCount;
         }
 
@@ -412,7 +424,7 @@ namespace cleanRAM
                                     bool next = false;
                                     if (CurrentHour >= CustomHour)
                                     {
-                                        if (CurrentMinute >= CustomMinute)
+                                        if (currentDay == "Sunday" && (CurrentHour > CustomHour || CurrentMinute >= CustomMinute))
                                         {
                                             next = true;
                                         }
@@ -423,9 +435,9 @@ namespace cleanRAM
                                     }
                                     else
                                     {
-                                        // fewestDay2 is still 99, so when today's custom time has
-                                        // passed the chosen distance is reset and any later
-                                        // enabled day can take over.
+                                        // Only today's custom time can have passed; today then
+                                        // counts a week on, and fewestDay2, still 99, lets any
+                                        // later enabled day take over.
                                         fewestDay = fewestDay2;
                                     }
                                 }
@@ -436,7 +448,7 @@ namespace cleanRAM
                                     startTime = DateTime.Now;
                                 }
 
-                                if (currentDay == "Sunday")
+                                if (GetRemainTimeRet("Sunday") == 0)
                                 {
                                     GetSchedulingTime();
                                 }
@@ -462,7 +474,7 @@ namespace cleanRAM
                                     bool next = false;
                                     if (CurrentHour >= CustomHour)
                                     {
-                                        if (CurrentMinute >= CustomMinute)
+                                        if (currentDay == "Monday" && (CurrentHour > CustomHour || CurrentMinute >= CustomMinute))
                                         {
                                             next = true;
                                         }
@@ -481,7 +493,7 @@ namespace cleanRAM
                                     startTime = DateTime.Now;
                                 }
 
-                                if (currentDay == "Monday")
+                                if (GetRemainTimeRet("Monday") == 0)
                                 {
                                     GetSchedulingTime();
                                 }
@@ -507,7 +519,7 @@ namespace cleanRAM
                                     bool next = false;
                                     if (CurrentHour >= CustomHour)
                                     {
-                                        if (CurrentMinute >= CustomMinute)
+                                        if (currentDay == "Tuesday" && (CurrentHour > CustomHour || CurrentMinute >= CustomMinute))
                                         {
                                             next = true;
                                         }
@@ -526,7 +538,7 @@ namespace cleanRAM
                                     startTime = DateTime.Now;
                                 }
 
-                                if (currentDay == "Tuesday")
+                                if (GetRemainTimeRet("Tuesday") == 0)
                                 {
                                     GetSchedulingTime();
                                 }
@@ -552,7 +564,7 @@ namespace cleanRAM
                                     bool next = false;
                                     if (CurrentHour >= CustomHour)
                                     {
-                                        if (CurrentMinute >= CustomMinute)
+                                        if (currentDay == "Wednesday" && (CurrentHour > CustomHour || CurrentMinute >= CustomMinute))
                                         {
                                             next = true;
                                         }
@@ -573,7 +585,7 @@ namespace cleanRAM
 
                                 if (schedulingDayWednesday == "1")
                                 {
-                                    if (currentDay == "Wednesday")
+                                    if (GetRemainTimeRet("Wednesday") == 0)
                                     {
                                         GetSchedulingTime();
                                     }
@@ -602,7 +614,7 @@ namespace cleanRAM
                                         bool next = false;
                                         if (CurrentHour >= CustomHour)
                                         {
-                                            if (CurrentMinute >= CustomMinute)
+                                            if (currentDay == "Thursday" && (CurrentHour > CustomHour || CurrentMinute >= CustomMinute))
                                             {
                                                 next = true;
                                             }
@@ -621,7 +633,7 @@ namespace cleanRAM
                                         startTime = DateTime.Now;
                                     }
 
-                                    if (currentDay == "Thursday")
+                                    if (GetRemainTimeRet("Thursday") == 0)
                                     {
                                         GetSchedulingTime();
                                     }
@@ -648,7 +660,7 @@ namespace cleanRAM
                                     bool next = false;
                                     if (CurrentHour >= CustomHour)
                                     {
-                                        if (CurrentMinute >= CustomMinute)
+                                        if (currentDay == "Friday" && (CurrentHour > CustomHour || CurrentMinute >= CustomMinute))
                                         {
                                             next = true;
                                         }
@@ -669,7 +681,7 @@ namespace cleanRAM
 
                                 if (schedulingDayFriday == "1")
                                 {
-                                    if (currentDay == "Friday")
+                                    if (GetRemainTimeRet("Friday") == 0)
                                     {
                                         GetSchedulingTime();
                                     }
@@ -696,7 +708,7 @@ namespace cleanRAM
                                     bool next = false;
                                     if (CurrentHour >= CustomHour)
                                     {
-                                        if (CurrentMinute >= CustomMinute)
+                                        if (currentDay == "Saturday" && (CurrentHour > CustomHour || CurrentMinute >= CustomMinute))
                                         {
                                             next = true;
                                         }
@@ -717,7 +729,7 @@ namespace cleanRAM
 
                                 if (schedulingDaySaturday == "1")
                                 {
-                                    if (currentDay == "Saturday")
+                                    if (GetRemainTimeRet("Saturday") == 0)
                                     {
                                         GetSchedulingTime();
                                     }
