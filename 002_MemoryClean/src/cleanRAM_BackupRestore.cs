@@ -142,8 +142,8 @@ namespace MemoryClean
                 {
                 String key = keySplit[0];
                 // A line with no '=' splits into one element, so this index throws and ends up in
-                // the catch below. A value that itself contains '=' keeps only the text before the
-                // second '='. For example, "customApp0=a=b" stores "a".
+                // the catch below. The line is split at its first '=' only, so a value keeps any
+                // '=' of its own. For example, "customApp0=a=b" stores "a=b".
                 String value = keySplit[1];
                 // Adding a setting means adding it here, as a static field, and to both the
                 // re-read and the write lists in buttonBackup_Click. A key left out of this chain
@@ -257,12 +257,12 @@ namespace MemoryClean
         /// </summary>
         private void buttonBackup_Click(object sender, EventArgs e)
         {
+            StreamWriter writer = null;
             try
             {
                 // Limits the file list to .ini. The name typed by the user is used as given.
                 saveFileDialog.Filter = "ini files (*.ini)|*.ini";
                 bool failed = false;
-                StreamWriter writer = null;
                 if (saveFileDialog.ShowDialog() == DialogResult.OK)
                 {
                     try
@@ -382,6 +382,8 @@ namespace MemoryClean
             }
             catch (Exception err)
             {
+                // The file is released even when a write failed partway.
+                try { if (writer != null) writer.Close(); } catch (Exception) { }
                 throw new Exception("Unable save data to file! Code: #78");
             }
         }
@@ -406,7 +408,7 @@ namespace MemoryClean
 
             if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
-                StreamReader reader;
+                StreamReader reader = null;
                 String line;
                 String[] lineSplit;
                 try
@@ -415,18 +417,19 @@ namespace MemoryClean
                     line = null;
                     while ((line = reader.ReadLine()) != null)
                     {
-                        // Split on every '=', so only the first two pieces matter to
-                        // UpdateSetting.
-                        lineSplit = line.Split('=');
+                        // Split at the first '=' only, so the value keeps any '=' of its own.
+                        lineSplit = line.Split(new char[] { '=' }, 2);
                         UpdateSetting(lineSplit);
                     }
                     reader.Close();
                 }
                 catch (Exception err)
                 {
-                    // Read errors and the registry error from UpdateSetting both end here, so the
-                    // caller cannot tell them apart.
-                    throw new Exception("ERROR! Unable to read INI file! Code: #74");
+                    // Read errors and the registry error from UpdateSetting both end here, with the
+                    // failing step's exception kept inside. The file is released either way.
+                    if (reader != null)
+                        reader.Close();
+                    throw new Exception("ERROR! Unable to read INI file! Code: #74", err);
                 }
             }
         }

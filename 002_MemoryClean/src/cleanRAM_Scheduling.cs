@@ -458,8 +458,8 @@ namespace MemoryClean
                     this.SchedulingDisabled();
                     this.menuItem1.Enabled = false;
                     // Off is handed to the scheduler as a start ten years ahead; this form makes
-                    // no other call that withdraws a run. The shared startTime keeps that value
-                    // until Refresh runs again.
+                    // no other call that withdraws a run. Startscheduling starts the shared
+                    // startTime afresh.
                     startTime = System.DateTime.Now.AddYears(10);
                     var sch = new Schedule.Scheduler(startTime);
                     sch.Schedule();
@@ -687,7 +687,8 @@ namespace MemoryClean
         /// <summary>
         /// Days from today until the next selectedDay, 0 to 6, where 0 means today. This equals
         /// (selected - today + 7) % 7 with Sunday as 0. Example: today Wednesday and selected
-        /// Monday gives 5. Any other name leaves 99.
+        /// Monday gives 5. In custom-time mode today gives 7 once today's time is reached. Any
+        /// other name leaves 99.
         /// </summary>
         public int GetRemainTimeRet(string selectedDay)
         {
@@ -823,6 +824,18 @@ namespace MemoryClean
                         result = 0;
                 }
 
+                // In custom-time mode today's run is a week on once its time of day is reached: a
+                // later hour, or the same hour at or past the custom minute.
+                if (result == 0 && schedulingTimeMode == "4")
+                {
+                    var timecustome = System.Convert.ToDateTime(schedulingCustomTime);
+                    var timenow = System.DateTime.Now;
+                    if (timenow.Hour > timecustome.Hour || timenow.Hour == timecustome.Hour && timenow.Minute >= timecustome.Minute)
+                    {
+                        result = 7;
+                    }
+                }
+
                 return result;
             }
             catch (System.Exception)
@@ -833,7 +846,7 @@ namespace MemoryClean
 
         /// <summary>
         /// Works out the next run from the mirrors and hands it to Schedule.Scheduler, and does
-        /// nothing while schedulingEnabled is not "1". Every-day mode counts from startTime, and
+        /// nothing while schedulingEnabled is not "1". Every-day mode counts from now, and
         /// weekday mode picks the nearest checked day. The final check reads the check boxes, not
         /// the mirrors.
         /// </summary>
@@ -852,9 +865,9 @@ namespace MemoryClean
 
                 if (schedulingEveryDay == "1")
                 {
-                    // startTime still holds what the last step left: the Refresh time, or the date
-                    // ten years ahead set when scheduling was switched off in this form. Interval
-                    // modes add to that value.
+                    // Interval modes add to startTime, so it starts from the current clock, not
+                    // from what the last step left (the Refresh time, or ten years ahead).
+                    startTime = System.DateTime.Now;
                     this.GetSchedulingTime();
                     if (schedulingTimeMode == "4")
                     {
@@ -909,7 +922,7 @@ namespace MemoryClean
                                 var timenotpassed = false;
                                 if (hnow >= hour)
                                 {
-                                    if (mnow >= minute)
+                                    if (dayOfWeek == "Sunday" && (hnow > hour || mnow >= minute))
                                     {
                                         timenotpassed = true;
                                     }
@@ -921,9 +934,10 @@ namespace MemoryClean
                                 }
                                 else
                                 {
-                                    // Puts back the previous best offset so a later checked day
-                                    // can still take the slot. startTime is still set below to the
-                                    // custom time plus this day's offset.
+                                    // Only today's custom time can have passed. Puts back the
+                                    // previous best offset so a later checked day can still take
+                                    // the slot. startTime is still set below to the custom time
+                                    // plus this day's offset, a week for today.
                                     remainTime = beforeRemainTide;
                                 }
                             }
@@ -935,10 +949,10 @@ namespace MemoryClean
                                 startTime = System.DateTime.Now;
                             }
 
-                            // Today needs no days added. Other days add their offset only after
-                            // the time step, because GetSchedulingTime in mode 4 replaces
-                            // startTime and would discard an offset added earlier.
-                            if (dayOfWeek == "Sunday")
+                            // Today, while its time is ahead, needs no days added. Other days add
+                            // their offset only after the time step, because GetSchedulingTime in
+                            // mode 4 replaces startTime and would discard an offset added earlier.
+                            if (this.GetRemainTimeRet("Sunday") == 0)
                             {
                                 this.GetSchedulingTime();
                             }
@@ -965,7 +979,7 @@ namespace MemoryClean
                                 var timenotpassed = false;
                                 if (hnow >= hour)
                                 {
-                                    if (mnow >= minute)
+                                    if (dayOfWeek == "Monday" && (hnow > hour || mnow >= minute))
                                     {
                                         timenotpassed = true;
                                     }
@@ -985,7 +999,7 @@ namespace MemoryClean
                                 startTime = System.DateTime.Now;
                             }
 
-                            if (dayOfWeek == "Monday")
+                            if (this.GetRemainTimeRet("Monday") == 0)
                             {
                                 this.GetSchedulingTime();
                             }
@@ -1012,7 +1026,7 @@ namespace MemoryClean
                                 var timenotpassed = false;
                                 if (hnow >= hour)
                                 {
-                                    if (mnow >= minute)
+                                    if (dayOfWeek == "Tuesday" && (hnow > hour || mnow >= minute))
                                     {
                                         timenotpassed = true;
                                     }
@@ -1032,7 +1046,7 @@ namespace MemoryClean
                                 startTime = System.DateTime.Now;
                             }
 
-                            if (dayOfWeek == "Tuesday")
+                            if (this.GetRemainTimeRet("Tuesday") == 0)
                             {
                                 this.GetSchedulingTime();
                             }
@@ -1059,7 +1073,7 @@ namespace MemoryClean
                                 var timenotpassed = false;
                                 if (hnow >= hour)
                                 {
-                                    if (mnow >= minute)
+                                    if (dayOfWeek == "Wednesday" && (hnow > hour || mnow >= minute))
                                     {
                                         timenotpassed = true;
                                     }
@@ -1081,7 +1095,7 @@ namespace MemoryClean
 
                             if (schedulingDayWednesday == "1")
                             {
-                                if (dayOfWeek == "Wednesday")
+                                if (this.GetRemainTimeRet("Wednesday") == 0)
                                 {
                                     this.GetSchedulingTime();
                                 }
@@ -1109,7 +1123,7 @@ namespace MemoryClean
                                 var timenotpassed = false;
                                 if (hnow >= hour)
                                 {
-                                    if (mnow >= minute)
+                                    if (dayOfWeek == "Thursday" && (hnow > hour || mnow >= minute))
                                     {
                                         timenotpassed = true;
                                     }
@@ -1129,7 +1143,7 @@ namespace MemoryClean
                                 startTime = System.DateTime.Now;
                             }
 
-                            if (dayOfWeek == "Thursday")
+                            if (this.GetRemainTimeRet("Thursday") == 0)
                             {
                                 this.GetSchedulingTime();
                             }
@@ -1156,7 +1170,7 @@ namespace MemoryClean
                                 var timenotpassed = false;
                                 if (hnow >= hour)
                                 {
-                                    if (mnow >= minute)
+                                    if (dayOfWeek == "Friday" && (hnow > hour || mnow >= minute))
                                     {
                                         timenotpassed = true;
                                     }
@@ -1176,7 +1190,7 @@ namespace MemoryClean
                                 startTime = System.DateTime.Now;
                             }
 
-                            if (dayOfWeek == "Friday")
+                            if (this.GetRemainTimeRet("Friday") == 0)
                             {
                                 this.GetSchedulingTime();
                             }
@@ -1203,7 +1217,7 @@ namespace MemoryClean
                                 var timenotpassed = false;
                                 if (hnow >= hour)
                                 {
-                                    if (mnow >= minute)
+                                    if (dayOfWeek == "Saturday" && (hnow > hour || mnow >= minute))
                                     {
                                         timenotpassed = true;
                                     }
@@ -1223,7 +1237,7 @@ namespace MemoryClean
                                 startTime = System.DateTime.Now;
                             }
 
-                            if (dayOfWeek == "Saturday")
+                            if (this.GetRemainTimeRet("Saturday") == 0)
                             {
                                 this.GetSchedulingTime();
                             }
@@ -1237,19 +1251,20 @@ namespace MemoryClean
                 }
 
                 // Reads the boxes themselves. With none checked, scheduling is switched off in the
-                // registry and the mirror and the controls are disabled. No run time is handed
-                // over in that case.
+                // registry and the mirror and the controls are disabled. Unchecking the enabled
+                // box hands over the start ten years ahead, which withdraws the run.
                 if (!this.checkBox_everyDay.Checked && !this.checkBox_daySunday.Checked && !this.checkBox_dayMonday.Checked && !this.checkBox_dayTuesday.Checked && !this.checkBox_dayWednesday.Checked && !this.checkBox_dayThursday.Checked && !this.checkBox_dayFriday.Checked && !this.checkBox_daySaturday.Checked)
                 {
                     reg.SetValue("schedulingEnabled", 0);
                     schedulingEnabled = "0";
                     this.SchedulingDisabled();
+                    this.checkBox_schedulingEnabled.Checked = false;
                     MessageBox.Show("You must choose at least one day! schedule cancelled.", "Warning!");
                 }
                 else
                 {
                     // The scheduler gets whatever startTime was left above. With every day on and
-                    // an interval mode, that is the Refresh time plus the interval.
+                    // an interval mode, that is the current time plus the interval.
                     var sch = new Schedule.Scheduler(startTime);
                     sch.Schedule();
                 }
@@ -1468,8 +1483,6 @@ namespace MemoryClean
             {
                 try
                 {
-                    // Every-day interval runs count from this moment, when the form was loaded,
-                    // not from when Startscheduling runs.
                     startTime = System.DateTime.Now;
                 }
                 catch (System.Exception)

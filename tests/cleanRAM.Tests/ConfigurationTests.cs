@@ -74,17 +74,26 @@ namespace cleanRAM.Tests
                 Assert.Equal("0", device.WaitFor("schedulingEnabled", "0"));
                 Assert.True(Device.Until(() => device.LogLines().Length > 1, 10));
                 Assert.StartsWith((DateTime.Now.Year + 10) + "-", device.LogLines().Last().Split(' ')[2]);
+                // On again in the same dialog: the next run counts from now once more.
+                Device.Click(scheduler, 12, 73);
+                Assert.Equal("1", device.WaitFor("schedulingEnabled", "1"));
+                Device.Click(scheduler, 76, 10);
+                Assert.True(Device.Until(() => device.LogLines().Length > 2, 10));
+                Assert.InRange(CleanupTests.NextRun(device), DateTime.Now.AddHours(3).AddSeconds(-30), DateTime.Now.AddHours(3).AddSeconds(30));
             }
-            // At 12:10 a custom 11:40 has passed, though its minute is later: tomorrow.
-            using (Device device = new Device())
-            {
-                DateTime clock = device.SetClock(12, 10);
-                device.Set("schedulingEnabled", "1", "schedulingEveryDay", "1", "schedulingTimeMode", "4", "schedulingCustomTime", "11:40:00");
-                var run = device.Run("MemoryClean.exe");
-                Device.Click(Open("Scheduler", 100), 76, 10);
-                Assert.True(Device.Until(() => device.LogLines().Length > 0, 10));
-                Assert.Equal(clock.Date.AddDays(1).AddHours(11).AddMinutes(40), CleanupTests.NextRun(device));
-            }
+            // At 12:10 a custom 11:40 has passed, though its minute is later: every day, tomorrow;
+            // on chosen days (today and two days on), the one two days on.
+            foreach (bool everyDay in new[] { true, false })
+                using (Device device = new Device())
+                {
+                    DateTime clock = device.SetClock(12, 10);
+                    device.Set("schedulingEnabled", "1", "schedulingEveryDay", everyDay ? "1" : "0", "schedulingTimeMode", "4", "schedulingCustomTime", "11:40:00",
+                        "schedulingDay" + clock.DayOfWeek, "1", "schedulingDay" + clock.AddDays(2).DayOfWeek, "1");
+                    var run = device.Run("MemoryClean.exe");
+                    Device.Click(Open("Scheduler", 100), 76, 10);
+                    Assert.True(Device.Until(() => device.LogLines().Length > 0, 10));
+                    Assert.Equal(clock.Date.AddDays(everyDay ? 1 : 2).AddHours(11).AddMinutes(40), CleanupTests.NextRun(device));
+                }
         }
 
         [Fact]
@@ -101,7 +110,9 @@ namespace cleanRAM.Tests
                 Device.Click(scheduler, 76, 10);
                 Assert.NotNull(Device.Window("Warning!"));
                 Assert.Equal("0", device.WaitFor("schedulingEnabled", "0"));
-                Assert.Empty(device.LogLines());
+                // The run handed over before is withdrawn: the next is ten years ahead.
+                Assert.True(Device.Until(() => device.LogLines().Length > 0, 10));
+                Assert.StartsWith((DateTime.Now.Year + 10) + "-", device.LogLines().Last().Split(' ')[2]);
             }
         }
 
