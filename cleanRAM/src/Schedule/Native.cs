@@ -1,11 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using System.Net.Security;
-using System.Security.Cryptography;
-using System.Security.Cryptography.X509Certificates;
-using Microsoft.Win32;
-using Microsoft.Win32.SafeHandles;
 namespace Schedule{
 	/// <summary>
 	/// Native.

@@ -26,16 +26,16 @@ namespace Schedule
             // time before it is split into SystemTime fields.
             long ftTime = startTime.ToFileTime();
 
-            long k = 0;
+            long localFileTime = 0;
 
             try
             {
-                if (Native.FileTimeToLocalFileTime(ref ftTime, ref k) == 0)
+                if (Native.FileTimeToLocalFileTime(ref ftTime, ref localFileTime) == 0)
                     throw new Exception();
 
-                SystemTime t = new SystemTime(); ;
+                SystemTime t = new SystemTime();
 
-                if (Native.FileTimeToSystemTime(ref k, ref t) == 0)
+                if (Native.FileTimeToSystemTime(ref localFileTime, ref t) == 0)
                     throw new Exception();
 
                 // All three native calls share one try block, so any failure, a zero return

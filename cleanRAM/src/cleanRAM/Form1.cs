@@ -887,7 +887,7 @@ namespace cleanRAM
         {
             if (deviceWakeUp == "1")
             {
-                Schedule.Native.SetSystemPowerState(null, 0x00010000, 0x1000);
+                Schedule.Native.SetSystemPowerState(null, Schedule.Native.POWER_STATE_ON, Schedule.Native.POWER_FORCE);
             }
 
             if (Program.argsScheduler)
@@ -913,13 +913,13 @@ namespace cleanRAM
 
             if (Program.argsScheduler && notifyBeforeCleanUp == "1" && schedulingEnabled == "1")
             {
-                MessageBeforeCleanUp dlg2 = new MessageBeforeCleanUp();
-                dlg2.Owner = this; // this = Form1                
-                dlg2.Show();
+                MessageBeforeCleanUp noticeDialog = new MessageBeforeCleanUp();
+                noticeDialog.Owner = this; // this = Form1                
+                noticeDialog.Show();
                 // The notice stays for 5 s, then another 10 s pass before the cleanup begins.
                 waitSec(5);
-                dlg2.Hide();
-                dlg2.Close();
+                noticeDialog.Hide();
+                noticeDialog.Close();
                 waitSec(10);
             }
 
@@ -955,96 +955,96 @@ namespace cleanRAM
         public bool ExceptionList(string app)
         {
             string isExceptionListEnabled = Form1.getRegValue("exceptionListEnabled", "0");
-            string elitAppName0 = string.Empty;
-            string elitAppName1 = string.Empty;
-            string elitAppName2 = string.Empty;
-            string elitAppName3 = string.Empty;
-            string elitAppName4 = string.Empty;
-            string elitAppName5 = string.Empty;
-            string elitAppName6 = string.Empty;
-            string elitAppName7 = string.Empty;
-            string elitAppName8 = string.Empty;
-            string elitAppName9 = string.Empty;
+            string exceptionApp0 = string.Empty;
+            string exceptionApp1 = string.Empty;
+            string exceptionApp2 = string.Empty;
+            string exceptionApp3 = string.Empty;
+            string exceptionApp4 = string.Empty;
+            string exceptionApp5 = string.Empty;
+            string exceptionApp6 = string.Empty;
+            string exceptionApp7 = string.Empty;
+            string exceptionApp8 = string.Empty;
+            string exceptionApp9 = string.Empty;
 
             if (isExceptionListEnabled == "1")
             {
-                elitAppName0 = Form1.getRegValueString("exceptionList0", "");
-                elitAppName1 = Form1.getRegValueString("exceptionList1", "");
-                elitAppName2 = Form1.getRegValueString("exceptionList2", "");
-                elitAppName3 = Form1.getRegValueString("exceptionList3", "");
-                elitAppName4 = Form1.getRegValueString("exceptionList4", "");
-                elitAppName5 = Form1.getRegValueString("exceptionList5", "");
-                elitAppName6 = Form1.getRegValueString("exceptionList6", "");
-                elitAppName7 = Form1.getRegValueString("exceptionList7", "");
-                elitAppName8 = Form1.getRegValueString("exceptionList8", "");
-                elitAppName9 = Form1.getRegValueString("exceptionList9", "");
+                exceptionApp0 = Form1.getRegValueString("exceptionList0", "");
+                exceptionApp1 = Form1.getRegValueString("exceptionList1", "");
+                exceptionApp2 = Form1.getRegValueString("exceptionList2", "");
+                exceptionApp3 = Form1.getRegValueString("exceptionList3", "");
+                exceptionApp4 = Form1.getRegValueString("exceptionList4", "");
+                exceptionApp5 = Form1.getRegValueString("exceptionList5", "");
+                exceptionApp6 = Form1.getRegValueString("exceptionList6", "");
+                exceptionApp7 = Form1.getRegValueString("exceptionList7", "");
+                exceptionApp8 = Form1.getRegValueString("exceptionList8", "");
+                exceptionApp9 = Form1.getRegValueString("exceptionList9", "");
 
-                if (!string.IsNullOrEmpty(elitAppName0))
+                if (!string.IsNullOrEmpty(exceptionApp0))
                 {
-                    if (app == elitAppName0)
+                    if (app == exceptionApp0)
                     {
                         return true;
                     }
                 }
-                if (!string.IsNullOrEmpty(elitAppName1))
+                if (!string.IsNullOrEmpty(exceptionApp1))
                 {
-                    if (app == elitAppName1)
+                    if (app == exceptionApp1)
                     {
                         return true;
                     }
                 }
-                if (!string.IsNullOrEmpty(elitAppName2))
+                if (!string.IsNullOrEmpty(exceptionApp2))
                 {
-                    if (app == elitAppName2)
+                    if (app == exceptionApp2)
                     {
                         return true;
                     }
                 }
-                if (!string.IsNullOrEmpty(elitAppName3))
+                if (!string.IsNullOrEmpty(exceptionApp3))
                 {
-                    if (app == elitAppName3)
+                    if (app == exceptionApp3)
                     {
                         return true;
                     }
                 }
-                if (!string.IsNullOrEmpty(elitAppName4))
+                if (!string.IsNullOrEmpty(exceptionApp4))
                 {
-                    if (app == elitAppName4)
+                    if (app == exceptionApp4)
                     {
                         return true;
                     }
                 }
-                if (!string.IsNullOrEmpty(elitAppName5))
+                if (!string.IsNullOrEmpty(exceptionApp5))
                 {
-                    if (app == elitAppName5)
+                    if (app == exceptionApp5)
                     {
                         return true;
                     }
                 }
-                if (!string.IsNullOrEmpty(elitAppName6))
+                if (!string.IsNullOrEmpty(exceptionApp6))
                 {
-                    if (app == elitAppName6)
+                    if (app == exceptionApp6)
                     {
                         return true;
                     }
                 }
-                if (!string.IsNullOrEmpty(elitAppName7))
+                if (!string.IsNullOrEmpty(exceptionApp7))
                 {
-                    if (app == elitAppName7)
+                    if (app == exceptionApp7)
                     {
                         return true;
                     }
                 }
-                if (!string.IsNullOrEmpty(elitAppName8))
+                if (!string.IsNullOrEmpty(exceptionApp8))
                 {
-                    if (app == elitAppName8)
+                    if (app == exceptionApp8)
                     {
                         return true;
                     }
                 }
-                if (!string.IsNullOrEmpty(elitAppName9))
+                if (!string.IsNullOrEmpty(exceptionApp9))
                 {
-                    if (app == elitAppName9)
+                    if (app == exceptionApp9)
                     {
                         return true;
                     }
@@ -1151,7 +1151,7 @@ namespace cleanRAM
 
         public void StartResetDevice()
         {
-            uint myRes = SetSystemPowerState(null, 0x00800000, 0);            
+            SetSystemPowerState(null, (uint)Schedule.Native.POWER_STATE_RESET, 0);
         }
 
         #region CLEANUP CODE
@@ -1170,9 +1170,9 @@ namespace cleanRAM
             string standartApplication = getRegValue("standartApplication", "0");
             string restartUserApplications = getRegValue("restartUserApplications", "0");
             string delayTime = getRegValueString("delayTime", "5");
-            // Holds the restart delay in seconds, not a flag. A non-numeric value, or one outside
-            // the Int16 range, throws here before any process is touched.
-            int isRestartUserApplications = Convert.ToInt16(delayTime);
+            // The restart delay in seconds. A non-numeric value, or one outside the Int16 range,
+            // throws here before any process is touched.
+            int restartDelay = Convert.ToInt16(delayTime);
             string customApp0 = string.Empty;
             string customApp1 = string.Empty;
             string customApp2 = string.Empty;
@@ -1220,18 +1220,12 @@ namespace cleanRAM
             {
                 MemoryStatus.MEMORYSTATUS mem = new MemoryStatus.MEMORYSTATUS();
                 MemoryStatus.GlobalMemoryStatus(mem);
-                firstUintFreeRAM = mem.dwAvailPhys;
                 // Converts bytes to whole megabytes, truncated: 52,428,800 bytes gives 50.
-                firstUintFreeRAM = (uint)firstUintFreeRAM / (1024 * 1024);
+                firstUintFreeRAM = mem.dwAvailPhys / (1024 * 1024);
                 uintFreeRAM = uintFreeRAM / (1024 * 1024);
-                var txtFreeRAM = firstUintFreeRAM.ToString();
-                txtFreeRAM = txtFreeRAM + " Available MB";
 
-                firstUintTotalRAM = mem.dwTotalPhys;
-                firstUintTotalRAM = (uint)firstUintTotalRAM / (1024 * 1024);
+                firstUintTotalRAM = mem.dwTotalPhys / (1024 * 1024);
                 firstUintCurrentRAM = firstUintTotalRAM - firstUintFreeRAM;
-                var txtTotalRAM = firstUintCurrentRAM.ToString();
-                txtTotalRAM = txtTotalRAM + " Total MB";
             }
             #endregion
 
@@ -1383,7 +1377,7 @@ namespace cleanRAM
                     {
                         // Waits the configured delay after each kill before restarting that same
                         // app, so the total wait grows with the number of apps.
-                        waitSec(isRestartUserApplications);
+                        waitSec(restartDelay);
                         exec(customApp0, "");
                         MessageWorking.workingProgressBar.Value = workingProgressBar1Count++;
                     }
@@ -1395,7 +1389,7 @@ namespace cleanRAM
 
                     if (restartUserApplications == "1")
                     {
-                        waitSec(isRestartUserApplications);
+                        waitSec(restartDelay);
                         exec(customApp1, "");
                         MessageWorking.workingProgressBar.Value = workingProgressBar1Count++;
                     }
@@ -1406,7 +1400,7 @@ namespace cleanRAM
 
                     if (restartUserApplications == "1")
                     {
-                        waitSec(isRestartUserApplications);
+                        waitSec(restartDelay);
                         exec(customApp2, "");
                         MessageWorking.workingProgressBar.Value = workingProgressBar1Count++;
                     }
@@ -1417,7 +1411,7 @@ namespace cleanRAM
 
                     if (restartUserApplications == "1")
                     {
-                        waitSec(isRestartUserApplications);
+                        waitSec(restartDelay);
                         exec(customApp3, "");
                         MessageWorking.workingProgressBar.Value = workingProgressBar1Count++;
                     }
@@ -1428,7 +1422,7 @@ namespace cleanRAM
 
                     if (restartUserApplications == "1")
                     {
-                        waitSec(isRestartUserApplications);
+                        waitSec(restartDelay);
                         exec(customApp4, "");
                         MessageWorking.workingProgressBar.Value = workingProgressBar1Count++;
                     }
@@ -1439,7 +1433,7 @@ namespace cleanRAM
 
                     if (restartUserApplications == "1")
                     {
-                        waitSec(isRestartUserApplications);
+                        waitSec(restartDelay);
                         exec(customApp5, "");
                         MessageWorking.workingProgressBar.Value = workingProgressBar1Count++;
                     }
@@ -1450,7 +1444,7 @@ namespace cleanRAM
 
                     if (restartUserApplications == "1")
                     {
-                        waitSec(isRestartUserApplications);
+                        waitSec(restartDelay);
                         exec(customApp6, "");
                         MessageWorking.workingProgressBar.Value = workingProgressBar1Count++;
                     }
@@ -1461,7 +1455,7 @@ namespace cleanRAM
 
                     if (restartUserApplications == "1")
                     {
-                        waitSec(isRestartUserApplications);
+                        waitSec(restartDelay);
                         exec(customApp7, "");
                         MessageWorking.workingProgressBar.Value = workingProgressBar1Count++;
                     }
@@ -1472,7 +1466,7 @@ namespace cleanRAM
 
                     if (restartUserApplications == "1")
                     {
-                        waitSec(isRestartUserApplications);
+                        waitSec(restartDelay);
                         exec(customApp8, "");
                         MessageWorking.workingProgressBar.Value = workingProgressBar1Count++;
                     }
@@ -1483,7 +1477,7 @@ namespace cleanRAM
 
                     if (restartUserApplications == "1")
                     {
-                        waitSec(isRestartUserApplications);
+                        waitSec(restartDelay);
                         exec(customApp9, "");
                         MessageWorking.workingProgressBar.Value = workingProgressBar1Count++;
                     }
@@ -1559,18 +1553,12 @@ namespace cleanRAM
             {
                 MemoryStatus.MEMORYSTATUS mem = new MemoryStatus.MEMORYSTATUS();
                 MemoryStatus.GlobalMemoryStatus(mem);
-                uint usedRAM = mem.dwAvailPhys;
-                uintFreeRAM = usedRAM / (1024 * 1024);
-                var txtFreeRAM = uintFreeRAM.ToString();
-                txtFreeRAM = txtFreeRAM + " Available MB";
+                uintFreeRAM = mem.dwAvailPhys / (1024 * 1024);
 
-                uint usedTotal = mem.dwTotalPhys;
-                uintTotalRAM = usedTotal / (1024 * 1024);
+                uintTotalRAM = mem.dwTotalPhys / (1024 * 1024);
                 // Used memory is total minus free, both in whole MB, and is compared with the same
                 // figure taken before the cleanup.
                 uintCurrentRAM = uintTotalRAM - uintFreeRAM;
-                var txtTotalRAM = uintCurrentRAM.ToString();
-                txtTotalRAM = txtTotalRAM + " Total MB";
             }
             #endregion
 
