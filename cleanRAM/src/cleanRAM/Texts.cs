@@ -93,7 +93,6 @@ namespace cleanRAM
             if (key == "MBSaved") txtMBSaved = value;
             if (key == "Settings") txtSettings = value;
             if (key == "ShowRAMStatusNotification") txtShowRAMStatusNotification = value;
-            if (key == "ShowRAMStatusNotification") txtShowRAMStatusNotification = value;
             if (key == "ShowProgressBar") txtShowProgressBar = value;
             if (key == "ShowWindowsWaitCursor") txtShowWindowsWaitCursor = value;
             if (key == "ClearRecentStartMenuItems") txtClearRecentStartMenuItems = value;
