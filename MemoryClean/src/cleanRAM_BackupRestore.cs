@@ -90,14 +90,14 @@ namespace MemoryClean
         {
             try
             {
-                String defaultAnswer = String.Empty;
+                String value = String.Empty;
                 if(!String.IsNullOrEmpty(name))
                 {
                     try
                     {
                         // A missing value throws here and is swallowed, leaving the result empty.
                         // The unguarded call below then throws again.
-                        defaultAnswer = reg.GetValue(name).ToString();
+                        value = reg.GetValue(name).ToString();
                     }
                     catch (Exception ee) { }
 
@@ -107,14 +107,14 @@ namespace MemoryClean
                     {
                         try
                         {
-                            defaultAnswer = reg.GetValue(name).ToString();
+                            value = reg.GetValue(name).ToString();
                         }
                         catch (Exception eee) { }
                     }
                 }
                 else
                     return null;
-                return defaultAnswer;
+                return value;
             }
             catch (Exception e)
             {

@@ -108,9 +108,8 @@ namespace MemoryClean
         /// Handlers are wired here, so every later change of Checked, SelectedIndex or Value,
         /// including those made in Refresh, runs them and writes the registry. The check boxes use
         /// CheckedChanged, which Mono raises for changes made in code too; it skips
-        /// CheckStateChanged for those. The menu items are
-        /// wired crosswise: menuItem2 runs menuItem1_Click and menuItem1 runs menuItem2_Click. The
-        /// item order in comboBox_TimeMode must match the "0" to "4" mapping in GetSchedulingTime.
+        /// CheckStateChanged for those. The item order in comboBox_TimeMode must match the "0" to
+        /// "4" mapping in GetSchedulingTime.
         /// </summary>
         private void InitializeComponent()
         {
@@ -151,9 +150,9 @@ namespace MemoryClean
             this.mainMenu1.MenuItems.Add(this.menuItem2);
             this.mainMenu1.MenuItems.Add(this.menuItem1);
             this.menuItem2.Text = Texts.txtClose;
-            this.menuItem2.Click += new System.EventHandler(this.menuItem1_Click);
+            this.menuItem2.Click += new System.EventHandler(this.menuItem2_Click);
             this.menuItem1.Text = Texts.txtResetTimer;
-            this.menuItem1.Click += new System.EventHandler(this.menuItem2_Click);
+            this.menuItem1.Click += new System.EventHandler(this.menuItem1_Click);
 
             // label2
             this.label2.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(40)))), ((int)(((byte)(40)))), ((int)(((byte)(40)))));
@@ -208,7 +207,7 @@ namespace MemoryClean
             this.checkBox_schedulingEnabled.Size = new System.Drawing.Size(141, 20);
             this.checkBox_schedulingEnabled.TabIndex = 31;
             this.checkBox_schedulingEnabled.Text = Texts.txtEnabled;
-            this.checkBox_schedulingEnabled.CheckedChanged += new System.EventHandler(this.checkBox_CheckStateChanged);
+            this.checkBox_schedulingEnabled.CheckedChanged += new System.EventHandler(this.checkBox_schedulingEnabled_CheckStateChanged);
 
             // checkBox_daySunday
             this.checkBox_daySunday.ForeColor = System.Drawing.Color.White;
@@ -235,7 +234,7 @@ namespace MemoryClean
             this.checkBox_dayTuesday.Size = new System.Drawing.Size(95, 20);
             this.checkBox_dayTuesday.TabIndex = 38;
             this.checkBox_dayTuesday.Text = Texts.txtTuesday;
-            this.checkBox_dayTuesday.CheckedChanged += new System.EventHandler(this.checkBox__dayTuesday_CheckStateChanged);
+            this.checkBox_dayTuesday.CheckedChanged += new System.EventHandler(this.checkBox_dayTuesday_CheckStateChanged);
 
             // checkBox_dayWednesday
             this.checkBox_dayWednesday.ForeColor = System.Drawing.Color.White;
@@ -271,7 +270,7 @@ namespace MemoryClean
             this.checkBox_daySaturday.Size = new System.Drawing.Size(95, 20);
             this.checkBox_daySaturday.TabIndex = 42;
             this.checkBox_daySaturday.Text = Texts.txtSaturday;
-            this.checkBox_daySaturday.CheckedChanged += new System.EventHandler(this.checkBoxSaturday_CheckStateChanged);
+            this.checkBox_daySaturday.CheckedChanged += new System.EventHandler(this.checkBox_daySaturday_CheckStateChanged);
 
             // comboBox_TimeMode
             this.comboBox_TimeMode.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(50)))), ((int)(((byte)(50)))), ((int)(((byte)(50)))));
@@ -418,16 +417,16 @@ namespace MemoryClean
         }
 
         /// <summary>
-        /// Bound to menuItem1 (txtResetTimer), not to menuItem2. Computes the run time and hands it
-        /// over before closing.
+        /// Bound to menuItem1 (txtResetTimer). Computes the run time and hands it over before
+        /// closing.
         /// </summary>
-        private void menuItem2_Click(object sender, EventArgs e)
+        private void menuItem1_Click(object sender, EventArgs e)
         {
             this.Startscheduling();
             this.Close();
         }
 
-        private void checkBox_CheckStateChanged(object sender, EventArgs e)
+        private void checkBox_schedulingEnabled_CheckStateChanged(object sender, EventArgs e)
         {
             try
             {
@@ -501,7 +500,7 @@ namespace MemoryClean
             }
         }
 
-        private void checkBox__dayTuesday_CheckStateChanged(object sender, EventArgs e)
+        private void checkBox_dayTuesday_CheckStateChanged(object sender, EventArgs e)
         {
             if (this.checkBox_dayTuesday.Checked == true)
             {
@@ -561,7 +560,7 @@ namespace MemoryClean
             }
         }
 
-        private void checkBoxSaturday_CheckStateChanged(object sender, EventArgs e)
+        private void checkBox_daySaturday_CheckStateChanged(object sender, EventArgs e)
         {
             if (this.checkBox_daySaturday.Checked == true)
             {
@@ -828,9 +827,9 @@ namespace MemoryClean
                 // later hour, or the same hour at or past the custom minute.
                 if (result == 0 && schedulingTimeMode == "4")
                 {
-                    var timecustome = System.Convert.ToDateTime(schedulingCustomTime);
+                    var timecustom = System.Convert.ToDateTime(schedulingCustomTime);
                     var timenow = System.DateTime.Now;
-                    if (timenow.Hour > timecustome.Hour || timenow.Hour == timecustome.Hour && timenow.Minute >= timecustome.Minute)
+                    if (timenow.Hour > timecustom.Hour || timenow.Hour == timecustom.Hour && timenow.Minute >= timecustom.Minute)
                     {
                         result = 7;
                     }
@@ -853,12 +852,12 @@ namespace MemoryClean
         public void Startscheduling()
         {
             int remainTime = 99;
-            int beforeRemainTide = 99;
+            int beforeRemainTime = 99;
             var timenow = System.DateTime.Now;
             // Parsed before the enabled check and outside any try block. schedulingCustomTime must
             // therefore be text that Convert.ToDateTime accepts, whatever the mode and even with
             // scheduling off.
-            var timecustome = System.Convert.ToDateTime(schedulingCustomTime);
+            var timecustom = System.Convert.ToDateTime(schedulingCustomTime);
             if (schedulingEnabled == "1")
             {
                 string dayOfWeek = System.DateTime.Today.DayOfWeek.ToString();
@@ -871,24 +870,24 @@ namespace MemoryClean
                     this.GetSchedulingTime();
                     if (schedulingTimeMode == "4")
                     {
-                        int minute = timecustome.Minute;
-                        int hour = timecustome.Hour;
+                        int minute = timecustom.Minute;
+                        int hour = timecustom.Hour;
                         int mnow = timenow.Minute;
                         int hnow = timenow.Hour;
-                        var timenotpassed = false;
-                        // Under the name as it stands, this is true once the custom time of day is
-                        // reached: a later hour, or the same hour at or past the custom minute.
+                        var timepassed = false;
+                        // True once the custom time of day is reached: a later hour, or the same
+                        // hour at or past the custom minute.
                         if (hnow >= hour)
                         {
                             if (hnow > hour || mnow >= minute)
                             {
-                                timenotpassed = true;
+                                timepassed = true;
                             }
                         }
 
                         // When set, the run moves to tomorrow at the custom time; otherwise it
                         // stays today at the custom time.
-                        if (timenotpassed)
+                        if (timepassed)
                         {
                             startTime = System.Convert.ToDateTime(schedulingCustomTime).AddDays(1);
                         }
@@ -911,24 +910,24 @@ namespace MemoryClean
                         // 13:00.
                         if (remainTime >= this.GetRemainTimeRet("Sunday"))
                         {
-                            beforeRemainTide = remainTime;
+                            beforeRemainTime = remainTime;
                             remainTime = this.GetRemainTimeRet("Sunday");
                             if (schedulingTimeMode == "4")
                             {
-                                int minute = timecustome.Minute;
-                                int hour = timecustome.Hour;
+                                int minute = timecustom.Minute;
+                                int hour = timecustom.Hour;
                                 int mnow = timenow.Minute;
                                 int hnow = timenow.Hour;
-                                var timenotpassed = false;
+                                var timepassed = false;
                                 if (hnow >= hour)
                                 {
                                     if (dayOfWeek == "Sunday" && (hnow > hour || mnow >= minute))
                                     {
-                                        timenotpassed = true;
+                                        timepassed = true;
                                     }
                                 }
 
-                                if (!timenotpassed)
+                                if (!timepassed)
                                 {
                                     startTime = System.Convert.ToDateTime(schedulingCustomTime);
                                 }
@@ -938,7 +937,7 @@ namespace MemoryClean
                                     // previous best offset so a later checked day can still take
                                     // the slot. startTime is still set below to the custom time
                                     // plus this day's offset, a week for today.
-                                    remainTime = beforeRemainTide;
+                                    remainTime = beforeRemainTime;
                                 }
                             }
                             else
@@ -968,30 +967,30 @@ namespace MemoryClean
                     {
                         if (remainTime >= this.GetRemainTimeRet("Monday"))
                         {
-                            beforeRemainTide = remainTime;
+                            beforeRemainTime = remainTime;
                             remainTime = this.GetRemainTimeRet("Monday");
                             if (schedulingTimeMode == "4")
                             {
-                                int minute = timecustome.Minute;
-                                int hour = timecustome.Hour;
+                                int minute = timecustom.Minute;
+                                int hour = timecustom.Hour;
                                 int mnow = timenow.Minute;
                                 int hnow = timenow.Hour;
-                                var timenotpassed = false;
+                                var timepassed = false;
                                 if (hnow >= hour)
                                 {
                                     if (dayOfWeek == "Monday" && (hnow > hour || mnow >= minute))
                                     {
-                                        timenotpassed = true;
+                                        timepassed = true;
                                     }
                                 }
 
-                                if (!timenotpassed)
+                                if (!timepassed)
                                 {
                                     startTime = System.Convert.ToDateTime(schedulingCustomTime);
                                 }
                                 else
                                 {
-                                    remainTime = beforeRemainTide;
+                                    remainTime = beforeRemainTime;
                                 }
                             }
                             else
@@ -1015,30 +1014,30 @@ namespace MemoryClean
                     {
                         if (remainTime >= this.GetRemainTimeRet("Tuesday"))
                         {
-                            beforeRemainTide = remainTime;
+                            beforeRemainTime = remainTime;
                             remainTime = this.GetRemainTimeRet("Tuesday");
                             if (schedulingTimeMode == "4")
                             {
-                                int minute = timecustome.Minute;
-                                int hour = timecustome.Hour;
+                                int minute = timecustom.Minute;
+                                int hour = timecustom.Hour;
                                 int mnow = timenow.Minute;
                                 int hnow = timenow.Hour;
-                                var timenotpassed = false;
+                                var timepassed = false;
                                 if (hnow >= hour)
                                 {
                                     if (dayOfWeek == "Tuesday" && (hnow > hour || mnow >= minute))
                                     {
-                                        timenotpassed = true;
+                                        timepassed = true;
                                     }
                                 }
 
-                                if (!timenotpassed)
+                                if (!timepassed)
                                 {
                                     startTime = System.Convert.ToDateTime(schedulingCustomTime);
                                 }
                                 else
                                 {
-                                    remainTime = beforeRemainTide;
+                                    remainTime = beforeRemainTime;
                                 }
                             }
                             else
@@ -1062,30 +1061,30 @@ namespace MemoryClean
                     {
                         if (remainTime >= this.GetRemainTimeRet("Wednesday"))
                         {
-                            beforeRemainTide = remainTime;
+                            beforeRemainTime = remainTime;
                             remainTime = this.GetRemainTimeRet("Wednesday");
                             if (schedulingTimeMode == "4")
                             {
-                                int minute = timecustome.Minute;
-                                int hour = timecustome.Hour;
+                                int minute = timecustom.Minute;
+                                int hour = timecustom.Hour;
                                 int mnow = timenow.Minute;
                                 int hnow = timenow.Hour;
-                                var timenotpassed = false;
+                                var timepassed = false;
                                 if (hnow >= hour)
                                 {
                                     if (dayOfWeek == "Wednesday" && (hnow > hour || mnow >= minute))
                                     {
-                                        timenotpassed = true;
+                                        timepassed = true;
                                     }
                                 }
 
-                                if (!timenotpassed)
+                                if (!timepassed)
                                 {
                                     startTime = System.Convert.ToDateTime(schedulingCustomTime);
                                 }
                                 else
                                 {
-                                    remainTime = beforeRemainTide;
+                                    remainTime = beforeRemainTime;
                                 }
                             }
                             else
@@ -1112,30 +1111,30 @@ namespace MemoryClean
                     {
                         if (remainTime >= this.GetRemainTimeRet("Thursday"))
                         {
-                            beforeRemainTide = remainTime;
+                            beforeRemainTime = remainTime;
                             remainTime = this.GetRemainTimeRet("Thursday");
                             if (schedulingTimeMode == "4")
                             {
-                                int minute = timecustome.Minute;
-                                int hour = timecustome.Hour;
+                                int minute = timecustom.Minute;
+                                int hour = timecustom.Hour;
                                 int mnow = timenow.Minute;
                                 int hnow = timenow.Hour;
-                                var timenotpassed = false;
+                                var timepassed = false;
                                 if (hnow >= hour)
                                 {
                                     if (dayOfWeek == "Thursday" && (hnow > hour || mnow >= minute))
                                     {
-                                        timenotpassed = true;
+                                        timepassed = true;
                                     }
                                 }
 
-                                if (!timenotpassed)
+                                if (!timepassed)
                                 {
                                     startTime = System.Convert.ToDateTime(schedulingCustomTime);
                                 }
                                 else
                                 {
-                                    remainTime = beforeRemainTide;
+                                    remainTime = beforeRemainTime;
                                 }
                             }
                             else
@@ -1159,30 +1158,30 @@ namespace MemoryClean
                     {
                         if (remainTime >= this.GetRemainTimeRet("Friday"))
                         {
-                            beforeRemainTide = remainTime;
+                            beforeRemainTime = remainTime;
                             remainTime = this.GetRemainTimeRet("Friday");
                             if (schedulingTimeMode == "4")
                             {
-                                int minute = timecustome.Minute;
-                                int hour = timecustome.Hour;
+                                int minute = timecustom.Minute;
+                                int hour = timecustom.Hour;
                                 int mnow = timenow.Minute;
                                 int hnow = timenow.Hour;
-                                var timenotpassed = false;
+                                var timepassed = false;
                                 if (hnow >= hour)
                                 {
                                     if (dayOfWeek == "Friday" && (hnow > hour || mnow >= minute))
                                     {
-                                        timenotpassed = true;
+                                        timepassed = true;
                                     }
                                 }
 
-                                if (!timenotpassed)
+                                if (!timepassed)
                                 {
                                     startTime = System.Convert.ToDateTime(schedulingCustomTime);
                                 }
                                 else
                                 {
-                                    remainTime = beforeRemainTide;
+                                    remainTime = beforeRemainTime;
                                 }
                             }
                             else
@@ -1206,30 +1205,30 @@ namespace MemoryClean
                     {
                         if (remainTime >= this.GetRemainTimeRet("Saturday"))
                         {
-                            beforeRemainTide = remainTime;
+                            beforeRemainTime = remainTime;
                             remainTime = this.GetRemainTimeRet("Saturday");
                             if (schedulingTimeMode == "4")
                             {
-                                int minute = timecustome.Minute;
-                                int hour = timecustome.Hour;
+                                int minute = timecustom.Minute;
+                                int hour = timecustom.Hour;
                                 int mnow = timenow.Minute;
                                 int hnow = timenow.Hour;
-                                var timenotpassed = false;
+                                var timepassed = false;
                                 if (hnow >= hour)
                                 {
                                     if (dayOfWeek == "Saturday" && (hnow > hour || mnow >= minute))
                                     {
-                                        timenotpassed = true;
+                                        timepassed = true;
                                     }
                                 }
 
-                                if (!timenotpassed)
+                                if (!timepassed)
                                 {
                                     startTime = System.Convert.ToDateTime(schedulingCustomTime);
                                 }
                                 else
                                 {
-                                    remainTime = beforeRemainTide;
+                                    remainTime = beforeRemainTime;
                                 }
                             }
                             else
@@ -1580,7 +1579,7 @@ namespace MemoryClean
                     }
                     else
                     {
-                        this.comboBox_CleanUpPrograms.SelectedIndex = System.Convert.ToInt32(0);
+                        this.comboBox_CleanUpPrograms.SelectedIndex = 0;
                     }
 
                     if (schedulingDaySunday == "1")
@@ -1662,9 +1661,9 @@ namespace MemoryClean
 
                     if (schedulingEnabled == "1")
                     {
-                        // Raises checkBox_CheckStateChanged when the state changes, which rewrites
-                        // the registry value and enables the controls. The calls below then settle
-                        // the final enabled state.
+                        // Raises checkBox_schedulingEnabled_CheckStateChanged when the state changes,
+                        // which rewrites the registry value and enables the controls. The calls below
+                        // then settle the final enabled state.
                         this.checkBox_schedulingEnabled.Checked = true;
                         if (schedulingEveryDay == "1")
                         {
@@ -1743,7 +1742,7 @@ namespace MemoryClean
         /// Bound to menuItem2 (txtClose) and only closes. Settings already written to the registry
         /// stay, but no new run time is computed.
         /// </summary>
-        private void menuItem1_Click(object sender, EventArgs e)
+        private void menuItem2_Click(object sender, EventArgs e)
         {
             this.Close();
         }

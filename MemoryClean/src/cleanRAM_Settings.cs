@@ -136,7 +136,7 @@ namespace MemoryClean
 			this.checkBox_statusNotification.Size = new System.Drawing.Size(235, 20);
 			this.checkBox_statusNotification.TabIndex = 31;
 			this.checkBox_statusNotification.Text = Texts.txtShowRAMStatusNotification;
-			this.checkBox_statusNotification.CheckStateChanged += new System.EventHandler(this.checkBox_CheckStateChanged);
+			this.checkBox_statusNotification.CheckStateChanged += new System.EventHandler(this.checkBox_statusNotification_CheckStateChanged);
 			// 
 			// checkBoxShowWinCursor
 			// 
@@ -146,7 +146,7 @@ namespace MemoryClean
 			this.checkBoxShowWinCursor.Size = new System.Drawing.Size(235, 20);
 			this.checkBoxShowWinCursor.TabIndex = 40;
 			this.checkBoxShowWinCursor.Text = Texts.txtShowWindowsWaitCursor;
-			this.checkBoxShowWinCursor.CheckStateChanged += new System.EventHandler(this.checkBox1_CheckStateChanged);
+			this.checkBoxShowWinCursor.CheckStateChanged += new System.EventHandler(this.checkBoxShowWinCursor_CheckStateChanged);
 			// 
 			// checkBox_clearRecentStartMenuItems
 			// 
@@ -176,7 +176,7 @@ namespace MemoryClean
 			this.checkBox_deviceWakeUp.Size = new System.Drawing.Size(235, 20);
 			this.checkBox_deviceWakeUp.TabIndex = 56;
 			this.checkBox_deviceWakeUp.Text = Texts.txtWakeUpDeviceBeforeCleanUp;
-			this.checkBox_deviceWakeUp.CheckStateChanged += new System.EventHandler(this.checkBox_deviceWakeUp_CheckStateChanged_1);
+			this.checkBox_deviceWakeUp.CheckStateChanged += new System.EventHandler(this.checkBox_deviceWakeUp_CheckStateChanged);
 			// 
 			// label5
 			// 
@@ -383,7 +383,7 @@ namespace MemoryClean
 		/// Stays false until the first language selection, the one made while loading, so only
 		/// later changes show the restart notice.
 		/// </summary>
-		public bool languageOnes = false;
+		public bool languageSelectedOnce = false;
 
 		private void menuItem2_Click(object sender, System.EventArgs e)
 		{
@@ -406,7 +406,7 @@ namespace MemoryClean
 			}
 		}
 
-		private void checkBox_CheckStateChanged(object sender, System.EventArgs e)
+		private void checkBox_statusNotification_CheckStateChanged(object sender, System.EventArgs e)
 		{
 			if (checkBox_statusNotification.Checked == true)
 			{
@@ -420,7 +420,7 @@ namespace MemoryClean
 			}
 		}
 
-		private void checkBox1_CheckStateChanged(object sender, System.EventArgs e)
+		private void checkBoxShowWinCursor_CheckStateChanged(object sender, System.EventArgs e)
 		{
 			if (checkBoxShowWinCursor.Checked == true)
 			{
@@ -462,7 +462,7 @@ namespace MemoryClean
 			}
 		}
 
-		private void checkBox_deviceWakeUp_CheckStateChanged_1(object sender, System.EventArgs e)
+		private void checkBox_deviceWakeUp_CheckStateChanged(object sender, System.EventArgs e)
 		{
 			if (checkBox_deviceWakeUp.Checked == true)
 			{
@@ -484,11 +484,11 @@ namespace MemoryClean
 				language = comboBox_Language.Text;
 				Languages.TextUpdate(language);
 				// Skipped for the first selection made by refresh in the constructor.
-				if (languageOnes)
+				if (languageSelectedOnce)
 				{
 					MessageBox.Show(Texts.txtChangingLanguageRequireRestart, Texts.txtNotice);
 				}
-				languageOnes = true;
+				languageSelectedOnce = true;
 			}
 		}
 	}

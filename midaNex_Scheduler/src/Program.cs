@@ -79,10 +79,10 @@ namespace MemoryClean
                 if (schedulingEnabled == "1")
                 {
                     //get the directory of the executing assembly
-                    string fullPath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
+                    string assemblyDirectory = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
 
                     //get the full location of the cleanRAM executable
-                    string execpath = System.IO.Path.Combine(fullPath, "midaNex.exe");
+                    string execpath = System.IO.Path.Combine(assemblyDirectory, "midaNex.exe");
                     string arguments = "-scheduler";
 
                     if (!(String.IsNullOrEmpty(execpath)))
